@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.Mvc;
+
+namespace FileUploading.Controllers
+{
+    public class FileController : Controller
+    {
+        string name = "calletro";
+        public ActionResult Index()
+        {
+            return View();
+        }
+        [HttpPost]
+        public ActionResult Save()
+        {
+            
+            for (int i = 0; i < Request.Files.Count; i++
+               )
+            {
+                bool exists = System.IO.Directory.Exists(Server.MapPath(i+1+""));
+                
+                if (!exists) {
+                    System.IO.Directory.CreateDirectory("C:\\Users\\Calletro\\Documents\\Visual Studio 2013\\Projects\\Term Project\\Term Project\\Files\\" + name);
+                }
+                
+                HttpPostedFileBase files = Request.Files[i];
+                files.SaveAs(Server.MapPath("~\\Files\\"+ name+ "\\calletro.txt"));
+            }
+            return View("Index");
+        }
+    }//end controller
+
+}//end namespace

@@ -1,0 +1,50 @@
+using System.Web;
+using System.Web.Mvc;
+using term_project.Models;
+
+namespace term_project.Controllers
+{
+    public class adminController : Controller
+    {
+        private Iuser obj;
+        public adminController(Iuser obj1) 
+        {
+            obj = obj1;
+        }
+        public ActionResult admin()
+        {
+            return View();
+        }
+        public ActionResult user_requests()
+        {
+            return RedirectToAction("new_user_requests","admin");
+        }
+        public ActionResult new_user_requests()
+        {
+            return View(obj.new_requests());
+        }
+        public ActionResult approve_user_request(int id)
+        {
+            obj.approve_user_request(id);
+            return RedirectToAction("new_user_requests", "admin");
+        }
+        public ActionResult cancle_user_request(int id)
+        {
+            obj.cancle_user_request(id);
+            return RedirectToAction("new_user_requests", "admin");
+        }
+        public ActionResult delete_user1()
+        {
+            return RedirectToAction("delete_user", "admin");
+        }
+        public ActionResult delete_user()
+        {
+            return View(obj.delete_user());
+        }
+        public ActionResult cancle_user_request1(int id)
+        {
+            obj.cancle_user_request(id);
+            return RedirectToAction("delete_user", "admin");
+        }
+	}
+}

@@ -1,0 +1,56 @@
+using System.Web;
+using System.Web.Mvc;
+using term_project.Models;
+
+namespace term_project.Controllers
+{
+    public class contactController : Controller
+    {
+        private Icontact obj;
+        public contactController(Icontact obj1)
+        {
+            obj = obj1;
+        }
+        public ActionResult contactUs()
+        {
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult save_message(contact_message c)
+        {
+            Session["c"] = "abc";
+            obj.save(c);
+            return RedirectToAction("contactUs", "contact");
+        }
+
+        public ActionResult new_messages1()
+        {
+            return RedirectToAction("new_messages", "contact");
+        }
+        public ActionResult new_messages()
+        {
+            return View(obj.new_message());
+        }
+
+        public ActionResult seen(int id)
+        {
+            obj.seen(id);
+            return RedirectToAction("new_messages", "contact");
+        }
+
+        public ActionResult delete_messages1()
+        {
+            return RedirectToAction("delete_messages_view", "contact");
+        }
+        public ActionResult delete_messages_view()
+        {
+            return View(obj.delete_message());
+        }
+        public ActionResult delete(int id)
+        {
+            obj.delete(id);
+            return RedirectToAction("delete_messages_view", "contact");
+        }
+	}
+}

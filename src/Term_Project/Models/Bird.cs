@@ -1,0 +1,13 @@
+using System.Web;
+
+namespace term_project.Models
+{
+    public class Bird
+    {
+        public int Id { get; set; }
+        public string name { get; set; }
+        public string place { get; set; }
+        public string weapon { get; set; }
+        public string weather { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Web;
+
+
+namespace Term_Project.Models
+{
+    public class FileData
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string UserName { get; set; }
+    }
+}

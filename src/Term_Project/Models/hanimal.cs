@@ -1,0 +1,11 @@
+using System.Web;
+
+namespace term_project.Models
+{
+    public class hanimal
+    {
+        public int Id { get; set; }
+        public string name { get; set; }
+        public string price { get; set; }
+    }
+}
