@@ -58,6 +58,9 @@ namespace Term_Project.App_Start
         {
             
             kernel.Bind<Term_Project.Models.IAdminRepository>().To<Term_Project.Models.AdminRepository>();
+            kernel.Bind<term_project.Models.Iuser>().To<term_project.Models.userClass>();
+            kernel.Bind<term_project.Models.Icontact>().To<term_project.Models.contactClass>();
+            kernel.Bind<term_project.Models.Icatagory>().To<term_project.Models.catagoryClass>();
         }        
     }
 }

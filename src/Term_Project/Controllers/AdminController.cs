@@ -6,13 +6,14 @@ using Term_Project.Models;
 
 namespace Term_Project.Controllers
 {
-    public class AdminController : Controller
+    public partial class AdminController : Controller
     {
         IAdminRepository repo;
 
-        public AdminController(IAdminRepository obj)
+        public AdminController(IAdminRepository obj, term_project.Models.Iuser obj1)
         {
             repo = obj;
+            this.obj = obj1;
         }
         // GET: Admin
         public ActionResult Index()

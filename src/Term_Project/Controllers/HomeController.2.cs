@@ -5,9 +5,9 @@ using System.Web.Mvc;
 using Term_project.Models;
 using System.IO;
 
-namespace Term_project.Controllers
+namespace Term_Project.Controllers
 {
-    public class HomeController : Controller
+    public partial class HomeController : Controller
     {
         Database1Entities db = new Database1Entities();
         public ActionResult Index()

@@ -5,20 +5,10 @@ using Term_Project.Models;
 
 namespace Term_Project.Controllers
 {
-    public class HomeController : Controller
+    public partial class HomeController : Controller
     {
-        
-        public ActionResult Index()
-        {
-            return View();
-        }
 
         public ActionResult About()
-        {
-            return View();
-        }
-
-        public ActionResult Contact()
         {
             return View();
         }

@@ -4,9 +4,9 @@ using System.Web.Mvc;
 using Term_Project.Models;
 namespace Term_Project.Controllers
 {
-    public class UserController : Controller
+    public partial class UserController : Controller
     {
-        UserEntities obj = new UserEntities();
+        UserEntities ue = new UserEntities();
         public ActionResult SignUp()
         {
             return View();
@@ -14,8 +14,8 @@ namespace Term_Project.Controllers
         public ActionResult Save(SignUp o)
         {
             Session["uname"] = o.Em;
-            obj.SignUps.Add(o);
-             obj.SaveChanges();
+            ue.SignUps.Add(o);
+             ue.SaveChanges();
             return RedirectToAction("Index", "MainCloud");
         }
 

@@ -2,15 +2,11 @@ using System.Web;
 using System.Web.Mvc;
 using term_project.Models;
 
-namespace term_project.Controllers
+namespace Term_Project.Controllers
 {
-    public class adminController : Controller
+    public partial class AdminController : Controller
     {
         private Iuser obj;
-        public adminController(Iuser obj1) 
-        {
-            obj = obj1;
-        }
         public ActionResult admin()
         {
             return View();

@@ -3,12 +3,12 @@ using System.Web;
 using System.Web.Mvc;
 using term_project.Models;
 
-namespace term_project.Controllers
+namespace Term_Project.Controllers
 {
-    public class userController : Controller
+    public partial class UserController : Controller
     {
         private Iuser obj;
-        public userController(Iuser obj1)
+        public UserController(Iuser obj1)
         {
             obj = obj1;
         }
@@ -20,10 +20,6 @@ namespace term_project.Controllers
         {
             Session.Clear();
             return RedirectToAction("Index", "Home");
-        }
-        public ActionResult signUp()
-        {
-            return View();
         }
 
         [HttpPost]

@@ -1,0 +1,1 @@
+<%@ Application Inherits="term_project.MvcApplication" Language="C#" %>
