@@ -22,11 +22,11 @@ namespace FileUploading.Controllers
                 bool exists = System.IO.Directory.Exists(Server.MapPath(i+1+""));
                 
                 if (!exists) {
-                    System.IO.Directory.CreateDirectory("C:\\Users\\Calletro\\Documents\\Visual Studio 2013\\Projects\\Term Project\\Term Project\\Files\\" + name);
+                    System.IO.Directory.CreateDirectory(Server.MapPath("~/Files/" + name));
                 }
                 
                 HttpPostedFileBase files = Request.Files[i];
-                files.SaveAs(Server.MapPath("~\\Files\\"+ name+ "\\calletro.txt"));
+                files.SaveAs(Server.MapPath("~/Files/"+ name+ "/calletro.txt"));
             }
             return View("Index");
         }

@@ -31,7 +31,7 @@ namespace MvcApplication4.Controllers
         }
         public JsonResult CheckForDuplication(string usname)
         {
-            var regs = db.Registers.Where(p => p.name.Equals(usname, StringComparison.CurrentCultureIgnoreCase)).FirstOrDefault();
+            var regs = db.Registers.Where(p => p.name.ToLower() == usname.ToLower()).FirstOrDefault();
             if (regs != null)
             {
                 return Json("Sorry, this name already exists", JsonRequestBehavior.AllowGet);

@@ -71,7 +71,7 @@ namespace Term_Project.Controllers
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 HttpPostedFileBase file = Request.Files[i]; //Uploaded file
-                    file.SaveAs(Server.MapPath("~\\Files\\" + Path.GetFileName(file.FileName)));
+                    file.SaveAs(Server.MapPath("~/Files/" + Path.GetFileName(file.FileName)));
                 
             }
             return View("index");

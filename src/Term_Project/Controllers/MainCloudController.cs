@@ -23,18 +23,18 @@ namespace Term_Project.Controllers
         [HttpPost]
         public ActionResult Save()
         {
-            FileData o = new FileData();
             string user = (string)Session["uname"];
-            o.UserName = user;
             for (int i = 0; i < Request.Files.Count; i++)
             {
+                FileData o = new FileData();
+                o.UserName = user;
 
                 HttpPostedFileBase f = Request.Files[i];
                 o.Name = f.FileName;
                 ue.FileDatas.Add(o);
                 ue.SaveChanges();
 
-                f.SaveAs(Server.MapPath("~\\Files\\" + o.Id + ".txt"));
+                f.SaveAs(Server.MapPath("~/Files/" + o.Id + ".txt"));
             }
 
             return View("Index",ue.FileDatas.ToList().Where(x=>x.UserName==user));
@@ -53,7 +53,7 @@ namespace Term_Project.Controllers
             string user = (string)Session["uname"];
             FileData o = ue.FileDatas.First(x => x.Id == id && x.UserName == user);
             String fileName = o.Id + ".txt";
-            string filePath = Server.MapPath("~\\Files\\" + fileName);
+            string filePath = Server.MapPath("~/Files/" + fileName);
             FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             BinaryReader reader = new BinaryReader(fileStream);
             long fileLength = new FileInfo(@filePath).Length;
