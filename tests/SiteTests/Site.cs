@@ -37,6 +37,25 @@ public class Site : IDisposable
     public Browser NewBrowser() { return new Browser(Url); }
 
     public static string Unique(string name) { return name + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+    // Runs SQL on the site's database, as a person would put rows in by hand.
+    public static string Sql(string sql)
+    {
+        var start = new ProcessStartInfo("sqlite3") { RedirectStandardOutput = true };
+        start.ArgumentList.Add(Path.Combine(Dir, "App_Data/site.db"));
+        start.ArgumentList.Add(sql);
+        var sqlite = Process.Start(start);
+        string output = sqlite.StandardOutput.ReadToEnd();
+        sqlite.WaitForExit();
+        return output.Trim();
+    }
+
+    // The id in the link to action in the table row that holds text.
+    public static string IdIn(string page, string text, string action)
+    {
+        string row = Regex.Match(page, "<tr>[^\n]*" + Regex.Escape(text) + "[^\n]*</tr>").Value;
+        return Regex.Match(row, "/" + action + "/(\\d+)\"").Groups[1].Value;
+    }
 }
 
 // One visitor: keeps its own session cookie and follows redirects.
@@ -60,10 +79,14 @@ public class Browser
         return Read(client.PostAsync(url, new FormUrlEncodedContent(form)).Result);
     }
 
-    public string Upload(string url, string field, string fileName, string text)
+    public HttpStatusCode Status(string url) { return client.GetAsync(url).Result.StatusCode; }
+
+    // Posts files, given as name and text pairs, in one multipart form.
+    public string Upload(string url, params string[] files)
     {
         var content = new MultipartFormDataContent();
-        content.Add(new StringContent(text), field, fileName);
+        for (int i = 0; i < files.Length; i += 2)
+            content.Add(new StringContent(files[i + 1]), "file" + i, files[i]);
         return Read(client.PostAsync(url, content).Result);
     }
 
