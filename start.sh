@@ -7,7 +7,6 @@ run=/tmp/term_project.$port
 mkdir -p "$run"
 [ -f "$site/App_Data/site.db" ] || sqlite3 "$site/App_Data/site.db" < "$site/App_Data/schema.sql"
 sed "s#RUN#$run#g; s#PORT#$port#g; s#SITE#$site#g" nginx.conf > "$run/nginx.conf"
-export MONO_IOMAP=all
 fastcgi-mono-server4 /applications=/:"$site" /socket=unix:"$run/fcgi.sock" &
 nginx -c "$run/nginx.conf" -p "$run" &
 trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$run"' EXIT

@@ -33,6 +33,17 @@ public class HuntingTests
     }
 
     [Fact]
+    public void AdminSignsInToTheAdminPage()
+    {
+        var browser = site.NewBrowser();
+        string password = Site.Unique("pw");
+        browser.Post("/user/signUp_save", "uname", "admin", "password", password);
+        browser.Get("/admin/approve_user_request/" + Site.Sql("select Id from users where password = '" + password + "'"));
+        browser.Post("/user/signIn_check", "uname", "admin", "password", password);
+        Assert.EndsWith("/admin/admin", browser.Location.AbsolutePath);
+    }
+
+    [Fact]
     public void CancelledRequestIsGone()
     {
         var browser = site.NewBrowser();
