@@ -4,7 +4,7 @@ namespace Microsoft.Office.Interop.Word
 {
     public class Application
     {
-        public Documents Documents = new Documents();
+        public Documents Documents { get; } = new Documents();
         public void Quit() { }
     }
 
@@ -15,7 +15,7 @@ namespace Microsoft.Office.Interop.Word
 
     public class Document
     {
-        public Range Content = new Range();
+        public Range Content { get; } = new Range();
         public void SaveAs2(object FileName) { System.IO.File.WriteAllText((string)FileName, Content.Text); }
         public void Close() { }
     }
