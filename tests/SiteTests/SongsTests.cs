@@ -1,3 +1,4 @@
+using System.Net;
 using Xunit;
 
 [Collection("site")]
@@ -61,7 +62,9 @@ public class SongsTests
         Assert.Equal("true", browser.Get("/Account/CheckUserName?UserName=" + name));
 
         Register(browser, name, "pw", "pw");
-        Assert.Contains("<h2>Password</h2>", site.NewBrowser().PostWithToken("/Account/Login", "/Account/Login", "UserName", name, "Password", "wrong"));
+        Assert.Contains("<h2>Password</h2>", site.NewBrowser().PostWithToken("/Account/Login", "/Account/Login", "UserName", name, "Password", "PW"));
+        Admin();
+        Assert.Contains("<h2>Password</h2>", site.NewBrowser().PostWithToken("/Account/Login", "/Account/Login", "UserName", "admin", "Password", "ADMINE"));
     }
 
     [Fact]
@@ -70,22 +73,24 @@ public class SongsTests
         var admin = Admin();
         string title = Site.Unique("song"), retitled = Site.Unique("song");
         Assert.Contains("action=\"/Admin/AddS\"", admin.Get("/Admin/AddSong"));
-        admin.Post("/Admin/AddS", "Title", title);
+        admin.PostWithToken("/Admin/AddSong", "/Admin/AddS", "Title", title);
         string id = Site.IdIn(admin.Get("/Admin/ViewAll"), title, "EditSong");
         Assert.Contains(title, admin.Get("/Admin/EditSong/" + id));
-        admin.Post("/Admin/EditS", "Id", id, "Title", retitled);
+        admin.PostWithToken("/Admin/EditSong/" + id, "/Admin/EditS", "Id", id, "Title", retitled);
         string songs = admin.Get("/Admin/ViewAll");
         Assert.Contains(retitled, songs);
         Assert.DoesNotContain(title, songs);
-        admin.Get("/Admin/DeleteSong/" + id);
+        Assert.Equal(HttpStatusCode.NotFound, admin.Status("/Admin/DeleteSong/" + id));
+        Assert.Contains(retitled, admin.Get("/Admin/ViewAll"));
+        admin.PostWithToken("/Admin/ViewAll", "/Admin/DeleteSong/" + id);
         Assert.DoesNotContain(retitled, admin.Get("/Admin/ViewAll"));
 
         string name;
         NewUser(out name);
         string userId = Site.IdIn(admin.Get("/Admin/AllUsers"), name, "EditUserProfile");
         Assert.Contains(name, admin.Get("/Admin/EditUserProfile/" + userId));
-        Assert.Contains(name + "x", admin.Post("/Admin/Edit", "UserId", userId, "UserName", name + "x", "Password", "pw", "Type", "user"));
-        admin.Get("/Admin/DeleteUserProfile/" + userId);
+        Assert.Contains(name + "x", admin.PostWithToken("/Admin/EditUserProfile/" + userId, "/Admin/Edit", "UserId", userId, "UserName", name + "x", "Password", "pw", "Type", "user"));
+        admin.PostWithToken("/Admin/AllUsers", "/Admin/DeleteUserProfile/" + userId);
         Assert.DoesNotContain(name, admin.Get("/Admin/AllUsers"));
     }
 
@@ -105,7 +110,7 @@ public class SongsTests
     public void ClientPagesFavouritesAndComments()
     {
         string title = Site.Unique("song");
-        Admin().Post("/Admin/AddS", "Title", title);
+        Admin().PostWithToken("/Admin/AddSong", "/Admin/AddS", "Title", title);
         string songId = Site.Sql("select Id from Songs where Title = '" + title + "'");
         string name;
         var user = NewUser(out name);
@@ -120,6 +125,9 @@ public class SongsTests
         Assert.Contains(title, user.Get("/Song/Explore"));
         user.Post("/Client/Comment", "title", title, "comment1", "great song");
         Assert.EndsWith("/Song/Explore", user.Location.AbsolutePath);
+        user.Post("/Client/Comment", "title", Site.Unique("nosong"), "comment1", "lost");
+        Assert.EndsWith("/Song/Explore", user.Location.AbsolutePath);
+        site.NewBrowser().Post("/Client/Comment", "title", title, "comment1", "anonymous");
         Assert.Equal(songId + "|" + userId + "|great song", Site.Sql("select SongId, UserId, Comment1 from Comments where SongTitle = '" + title + "'"));
     }
 }

@@ -44,7 +44,7 @@ namespace Term_Project.Controllers
         [HttpPost]
         public ActionResult Login(UserProfile user)
         {
-            if (user.UserName.ToLower() == "admin" && user.Password.ToLower() == "admine")
+            if (user.UserName.ToLower() == "admin" && db.UserProfiles.Any(m => m.UserName.ToLower().TrimEnd().Equals("admin") && m.Password.TrimEnd().Equals(user.Password)))
                 user.Type = "admin";
             else
                 user.Type = "user";
@@ -67,7 +67,7 @@ namespace Term_Project.Controllers
 
                 foreach (UserProfile u in Users)
                 {
-                    if (u.UserName.ToLower().TrimEnd().Equals(user.UserName.ToLower()) && u.Password.ToLower().TrimEnd().Equals(user.Password.ToLower()))
+                    if (u.UserName.ToLower().TrimEnd().Equals(user.UserName.ToLower()) && u.Password.TrimEnd().Equals(user.Password))
                     {
                         if (Session["user"] == null)
                         {

@@ -55,6 +55,8 @@ namespace Term_Project.Controllers
             return RedirectToAction("Login", "Account");
         }
 
+        [ValidateAntiForgeryToken]
+        [HttpPost]
         public ActionResult Edit(UserProfile V)
         {
             if (Session["user"] != null )
@@ -69,6 +71,8 @@ namespace Term_Project.Controllers
             return RedirectToAction("Login", "Account");
         }
 
+        [ValidateAntiForgeryToken]
+        [HttpPost]
         public ActionResult DeleteUserProfile(int id)
         {
             if (Session["user"] != null )
@@ -91,6 +95,8 @@ namespace Term_Project.Controllers
             }
             return RedirectToAction("Login", "Account");
         }
+        [ValidateAntiForgeryToken]
+        [HttpPost]
         public ActionResult AddS(Song s)
         {
             if (Session["user"] != null)
@@ -120,6 +126,8 @@ namespace Term_Project.Controllers
             return RedirectToAction("Login", "Account");
         }
 
+        [ValidateAntiForgeryToken]
+        [HttpPost]
         public ActionResult EditS(Song s)
         {
             if (Session["user"] != null)
@@ -134,6 +142,8 @@ namespace Term_Project.Controllers
             return RedirectToAction("Login", "Account");
         }
 
+        [ValidateAntiForgeryToken]
+        [HttpPost]
         public ActionResult DeleteSong(int id)
         {
             if (Session["user"] != null )

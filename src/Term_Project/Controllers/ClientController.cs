@@ -28,11 +28,15 @@ namespace Term_Project.Controllers
             DbEntities db = new DbEntities();
             
             UserProfile user = (UserProfile)Session["user"];
+            if (user == null)
+                return RedirectToAction("Index", "Home");
             string comment = Request["comment1"];
             string title = Request["title"];
             string[] values = title.Split('.');
             title = values[0];
             Song song = db.Songs.FirstOrDefault(m => m.Title.TrimEnd().Equals(title));
+            if (song == null)
+                return RedirectToAction("Explore", "Song");
 
             Comment comment1 = new Comment();
             comment1.SongTitle = title;
