@@ -29,6 +29,8 @@ namespace term_project.Controllers
         }
         public ActionResult deleteAnimals(int id)
         {
+            if ((string)Session["signIn_check"] != "admin")
+                return RedirectToAction("signIn", "user");
             obj.deleteAnimal(id);
             return RedirectToAction("danimals", "catagories");
         }
@@ -62,16 +64,22 @@ namespace term_project.Controllers
         }
         public ActionResult add_bird1(Bird a)
         {
+            if ((string)Session["signIn_check"] != "admin")
+                return RedirectToAction("signIn", "user");
             obj.add_bird(a);
             return RedirectToAction("dbirds", "catagories");
         }
         public ActionResult add_animal(animal a)
         {
+            if ((string)Session["signIn_check"] != "admin")
+                return RedirectToAction("signIn", "user");
             obj.add_animal(a);
             return RedirectToAction("danimals", "catagories");
         }
         public ActionResult deleteBirds(int id)
         {
+            if ((string)Session["signIn_check"] != "admin")
+                return RedirectToAction("signIn", "user");
             obj.deleteBirds(id);
             return RedirectToAction("dbirds", "catagories");
 

@@ -30,11 +30,15 @@ namespace term_project.Controllers
         }
         public ActionResult new_messages()
         {
+            if ((string)Session["signIn_check"] != "admin")
+                return RedirectToAction("signIn", "user");
             return View(obj.new_message());
         }
 
         public ActionResult seen(int id)
         {
+            if ((string)Session["signIn_check"] != "admin")
+                return RedirectToAction("signIn", "user");
             obj.seen(id);
             return RedirectToAction("new_messages", "contact");
         }
@@ -45,10 +49,14 @@ namespace term_project.Controllers
         }
         public ActionResult delete_messages_view()
         {
+            if ((string)Session["signIn_check"] != "admin")
+                return RedirectToAction("signIn", "user");
             return View(obj.delete_message());
         }
         public ActionResult delete(int id)
         {
+            if ((string)Session["signIn_check"] != "admin")
+                return RedirectToAction("signIn", "user");
             obj.delete(id);
             return RedirectToAction("delete_messages_view", "contact");
         }

@@ -27,7 +27,8 @@ namespace term_project.Models
             using (var db = new huntingDBEntities5())
             {
                 Bird obj=db.Birds.Find(id);
-                db.Birds.Remove(obj);
+                if (obj != null)
+                    db.Birds.Remove(obj);
                 db.SaveChanges();
             }
         }
@@ -36,7 +37,8 @@ namespace term_project.Models
             using (var db = new huntingDBEntities5())
             {
                 animal obj = db.animals.Find(id);
-                db.animals.Remove(obj);
+                if (obj != null)
+                    db.animals.Remove(obj);
                 db.SaveChanges();
             }
         }

@@ -28,7 +28,8 @@ namespace term_project.Models
             using (var db = new huntingDBEntities5())
             {
                 var a = db.contact_message.Find(id);
-                a.status = "Seen";
+                if (a != null)
+                    a.status = "Seen";
                 db.SaveChanges();
             }
         }
@@ -37,7 +38,8 @@ namespace term_project.Models
             using (var db = new huntingDBEntities5())
             {
                 var a = db.contact_message.Find(id);
-                db.contact_message.Remove(a);
+                if (a != null)
+                    db.contact_message.Remove(a);
                 db.SaveChanges();
             }
         }

@@ -41,7 +41,8 @@ namespace term_project.Models
             using (var db = new huntingDBEntities5())
             {
                 var p = db.users.Find(id);
-                p.status = "Authenticated";
+                if (p != null)
+                    p.status = "Authenticated";
                 db.SaveChanges();
             }
         }
@@ -50,7 +51,8 @@ namespace term_project.Models
             using (var db = new huntingDBEntities5())
             {
                 var p = db.users.Find(id);
-                db.users.Remove(p);
+                if (p != null)
+                    db.users.Remove(p);
                 db.SaveChanges();
             }
 
