@@ -30,6 +30,7 @@ public class CloudTests
         Assert.Contains(one, search);
         Assert.DoesNotContain(two, search);
         Assert.DoesNotContain("<tr>", browser.Get("/MainCloud/SearchFiles?search=nothing" + one));
+        Assert.Contains(two, browser.Get("/MainCloud/SearchFiles"));
 
         string id = Site.IdIn(page, two, "Download");
         Assert.Equal("second text", browser.Get("/MainCloud/Download/" + id));
@@ -42,11 +43,17 @@ public class CloudTests
     [Fact]
     public void EachUserSeesOnlyTheirOwnFiles()
     {
-        var first = SignUp(Site.Unique("first") + "@x.org");
+        string email = Site.Unique("first") + "@x.org";
+        var first = SignUp(email);
         string name = Site.Unique("mine");
         string page = first.Upload("/MainCloud/Save", name + ".txt", "text");
         first.Get("/MainCloud/DeleteFile/" + Site.IdIn(page, name, "DeleteFile"));
         first.Upload("/MainCloud/Save", name + ".txt", "text");
+
+        var other = site.NewBrowser();
+        other.Post("/User/Save", "Fname", "Bob", "Lname", "Lee", "Em", email, "Pass", "34", "ConPass", "34");
+        Assert.EndsWith("/User/SignUp", other.Location.AbsolutePath);
+        Assert.DoesNotContain(name, other.Get("/MainCloud/Index"));
 
         var second = SignUp(Site.Unique("second") + "@x.org");
         Assert.DoesNotContain(name, second.Get("/MainCloud/Index"));

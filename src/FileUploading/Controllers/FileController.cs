@@ -19,7 +19,7 @@ namespace FileUploading.Controllers
             for (int i = 0; i < Request.Files.Count; i++
                )
             {
-                bool exists = System.IO.Directory.Exists(Server.MapPath(i+1+""));
+                bool exists = System.IO.Directory.Exists(Server.MapPath("~/Files/" + name));
                 
                 if (!exists) {
                     System.IO.Directory.CreateDirectory(Server.MapPath("~/Files/" + name));

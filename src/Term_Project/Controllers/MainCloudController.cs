@@ -43,7 +43,7 @@ namespace Term_Project.Controllers
         public ActionResult SearchFiles(string search)
         {
             string user = (string)Session["uname"];
-            IEnumerable<FileData> FileDatas = ue.FileDatas.ToList().Where(x => x.UserName == user && x.Name.Contains(search));
+            IEnumerable<FileData> FileDatas = ue.FileDatas.ToList().Where(x => x.UserName == user && x.Name.Contains(search ?? ""));
             return View(FileDatas);
         }
         
@@ -58,6 +58,7 @@ namespace Term_Project.Controllers
             BinaryReader reader = new BinaryReader(fileStream);
             long fileLength = new FileInfo(@filePath).Length;
             Byte[] fileByteArr = reader.ReadBytes((int)fileLength);
+            reader.Close();
             return File(fileByteArr, "text", fileName);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Term_Project.Models;
@@ -13,6 +14,8 @@ namespace Term_Project.Controllers
         }
         public ActionResult Save(SignUp o)
         {
+            if (ue.SignUps.Any(x => x.Em == o.Em && x.Pass != o.Pass))
+                return RedirectToAction("SignUp");
             Session["uname"] = o.Em;
             ue.SignUps.Add(o);
              ue.SaveChanges();
