@@ -1,3 +1,4 @@
+using System.Net;
 using Xunit;
 
 [Collection("site")]
@@ -26,8 +27,7 @@ public class JobPortalTests
 
         var seeker = LogIn("jobseeker", out name);
         Assert.EndsWith("/resume/services", seeker.Location.AbsolutePath);
-        seeker.Post("/Home/loginconfirm", "username", name, "Password", "wrong");
-        Assert.EndsWith("/Home/MSG", seeker.Location.AbsolutePath);
+        Assert.Contains("USer does not exist", seeker.Post("/Home/loginconfirm", "username", name, "Password", "wrong"));
         Assert.Contains("action=\"/Home/loginconfirm\"", seeker.Post("/Home/loginconfirm", "username", "", "Password", ""));
     }
 
@@ -45,6 +45,11 @@ public class JobPortalTests
         browser.Post("/jobs/updatejob", "Id", id, "title", title + "x", "description", "new code", "salary", "120", "education", "MS", "experience", "3");
         Assert.Contains("<td>" + title + "x</td><td>new code</td><td>120</td><td>MS</td><td>3</td>", browser.Get("/jobs/show"));
 
+        var visitor = site.NewBrowser();
+        visitor.Get("/jobs/deletejob/" + id);
+        Assert.Equal("/", visitor.Location.AbsolutePath);
+        visitor.Post("/jobs/Addjob", "title", title + "v", "description", "v", "salary", "1", "education", "v", "experience", "1");
+        Assert.DoesNotContain(title + "v", browser.Get("/jobs/show"));
         browser.Get("/jobs/deletejob/" + id);
         string jobs = browser.Get("/jobs/show");
         Assert.DoesNotContain(title, jobs);
@@ -89,5 +94,6 @@ public class JobPortalTests
         string name = Site.Unique("upload") + ".txt";
         Assert.Contains("action=\"/Home/loginconfirm\"", browser.Upload("/Home/Save", name, "text"));
         Assert.True(File.Exists(Path.Combine(Site.Dir, "Files", name)));
+        Assert.Equal(HttpStatusCode.Forbidden, browser.Status("/Files/" + name));
     }
 }

@@ -45,7 +45,7 @@ namespace Term_Project.Controllers
             else
             {
                 ViewBag.Msg = "USer does not exist";
-                return RedirectToAction("MSG");
+                return View("MSG");
             }
         }
         

@@ -50,6 +50,8 @@ namespace Term_project.Controllers
         }
         public ActionResult Addjob(job j)
         {
+            if (Session["loggedin"] == null || (bool)Session["loggedin"] == false)
+                return RedirectToAction("Index", "Home");
             if (!ModelState.IsValid)
             {
                 return View("jobs");
@@ -75,6 +77,8 @@ namespace Term_project.Controllers
      
         public ActionResult updatejob(job j)
         {
+            if (Session["loggedin"] == null || (bool)Session["loggedin"] == false)
+                return RedirectToAction("Index", "Home");
             if (!ModelState.IsValid)
             {
                 return View("update");
@@ -90,6 +94,8 @@ namespace Term_project.Controllers
         }
         public ActionResult deletejob(job j)
         {
+            if (Session["loggedin"] == null || (bool)Session["loggedin"] == false)
+                return RedirectToAction("Index", "Home");
             var r = db.jobs.First(x => x.Id == j.Id);
             db.jobs.Remove(r);
             db.SaveChanges();
