@@ -59,7 +59,7 @@ namespace Term_Project.Controllers
             long fileLength = new FileInfo(@filePath).Length;
             Byte[] fileByteArr = reader.ReadBytes((int)fileLength);
             reader.Close();
-            return File(fileByteArr, "text", fileName);
+            return File(fileByteArr, "application/octet-stream", o.Name);
         }
 
         public ActionResult DeleteFile(int id)
