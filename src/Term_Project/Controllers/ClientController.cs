@@ -53,7 +53,6 @@ namespace Term_Project.Controllers
         {
             if (Session["user"] != null)
             {
-                DbEntities db = new DbEntities();
                 UserProfile user = (UserProfile)Session["user"];
 
                 IEnumerable<Favourite> fav = user.Favourites;

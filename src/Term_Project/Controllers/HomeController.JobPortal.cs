@@ -30,13 +30,13 @@ namespace Term_Project.Controllers
             try {user.type = db.logins.Where(u => u.username == name && u.password == pass).Select(u => u.type).First();}
             catch (InvalidOperationException e) { }
             
-            if (user.type.ToString().Trim().Equals("jobseeker"))
+            if (user.type.Trim().Equals("jobseeker"))
             { 
                 Session.Add("loggedin", true); 
                 Session.Add("username", name);
                 return RedirectToAction("services", "resume"); 
             }
-            else if(user.type.ToString().Trim().Equals("employer"))
+            else if(user.type.Trim().Equals("employer"))
             {
                 Session.Add("loggedin", true);
                 Session.Add("username", name);

@@ -56,7 +56,7 @@ namespace Term_Project.Controllers
             string filePath = Server.MapPath("~/Files/" + fileName);
             FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             BinaryReader reader = new BinaryReader(fileStream);
-            long fileLength = new FileInfo(@filePath).Length;
+            long fileLength = new FileInfo(filePath).Length;
             Byte[] fileByteArr = reader.ReadBytes((int)fileLength);
             reader.Close();
             return File(fileByteArr, "application/octet-stream", o.Name);
